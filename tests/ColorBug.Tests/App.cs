@@ -50,7 +50,19 @@ namespace ColorBug.Tests
 
         public ToolStripItem Item(string name)
         {
-            return Find<ToolStrip>("toolStripMain").Items.Find(name, true)[0];
+            return Item(Find<ToolStrip>("toolStripMain").Items, name);
+        }
+
+        private static ToolStripItem Item(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                var found = (item.Name == name) ? item
+                    : (item is ToolStripDropDownItem) ? Item(((ToolStripDropDownItem)item).DropDownItems, name) : null;
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         public object Field(string name)
