@@ -848,10 +848,10 @@ namespace ColorBug
 
         private void picSnapshot_MouseWheel(object sender, MouseEventArgs e)
         {
-            // The form delivers the location in its own client coordinates. It is mapped through
-            // screen coordinates into the snapshot box, and wheel turns outside the box are
-            // ignored.
-            var mousePosOnScreen = picSnapshot.PointToClient(PointToScreen(e.Location));
+            // The pointer's screen position is mapped into the snapshot box, since the location of
+            // the event is not in form coordinates on every platform. Wheel turns outside the box
+            // are ignored.
+            var mousePosOnScreen = picSnapshot.PointToClient(MousePosition);
 
             if (!picSnapshot.ClientRectangle.Contains(mousePosOnScreen))
                 return;
