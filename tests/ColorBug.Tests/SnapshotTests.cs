@@ -50,7 +50,7 @@ namespace ColorBug.Tests
         }
 
         [Fact]
-        public void ZoomButtonsChangeTheImageOnlyWithinTheZoomBounds()
+        public void ZoomButtonsAndWheelChangeTheImageOnlyWithinTheZoomBounds()
         {
             using (var app = App.Start())
             {
@@ -72,6 +72,15 @@ namespace ColorBug.Tests
                 for (var i = 0; i < 10; i++)
                     zoomOut.PerformClick();
                 Assert.Equal(app.Model.MinSnapshotZoom, app.Model.SnapshotZoom);
+
+                // The wheel zooms in (negative delta) only with the pointer over the snapshot box.
+                var wheel = new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120);
+                Cursor.Position = app.Form.PointToScreen(new Point(0, 0)) - new Size(5, 5);
+                App.Call(app.Form, "picSnapshot_MouseWheel", app.Form, wheel);
+                Assert.Equal(1, app.Model.SnapshotZoom);
+                Cursor.Position = picture.PointToScreen(new Point(80, 70));
+                App.Call(app.Form, "picSnapshot_MouseWheel", app.Form, wheel);
+                Assert.Equal(2, app.Model.SnapshotZoom);
             }
         }
 
