@@ -37,7 +37,7 @@ namespace ColorBug
 
         private void RefreshResult()
         {
-            var template = txtTemplate.Text ?? String.Empty;
+            var template = txtTemplate.Text;
             txtResult.Text = template
                 .Replace("%LIGHT%", _colorLight)
                 .Replace("%MAIN%", _colorMain)

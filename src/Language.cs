@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -44,7 +45,7 @@ namespace StoLanguage
         /// <param name="form">The form to translate.</param>
         public void TranslateForm(Form form)
         {
-            var toolTips = new System.Collections.Generic.List<ToolTip>();
+            var toolTips = new List<ToolTip>();
             var field = form.GetType().GetField("components", BindingFlags.Instance | BindingFlags.NonPublic);
             var container = (field != null) ? field.GetValue(form) as IContainer : null;
             if (container != null)
@@ -61,7 +62,7 @@ namespace StoLanguage
             TranslateControls(form.Controls, toolTips);
         }
 
-        private void TranslateControls(Control.ControlCollection controls, System.Collections.Generic.List<ToolTip> toolTips)
+        private void TranslateControls(Control.ControlCollection controls, List<ToolTip> toolTips)
         {
             foreach (Control control in controls)
             {
