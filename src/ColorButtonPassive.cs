@@ -78,9 +78,9 @@ namespace ColorBug
         private void btnCopy_Click(object sender, EventArgs e)
         {
             var text = GetFormattedColorText();
-            // Clipboard.SetText throws for empty text.
+            // Nothing is copied for empty text. The text stays on the clipboard after the program ends.
             if (!String.IsNullOrEmpty(text))
-                Clipboard.SetText(text);
+                Clipboard.SetDataObject(text, true);
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -53,9 +53,9 @@ namespace ColorBug
 
         private void btnCopy_Click(object sender, EventArgs e)
         {
-            // Clipboard.SetText throws for empty text.
+            // Nothing is copied for empty text. The text stays on the clipboard after the program ends.
             if (!String.IsNullOrEmpty(txtResult.Text))
-                Clipboard.SetText(txtResult.Text);
+                Clipboard.SetDataObject(txtResult.Text, true);
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -486,9 +486,9 @@ namespace ColorBug
             if (colorButton != null)
             {
                 var text = colorButton.GetFormattedColorText();
-                // Clipboard.SetText throws for null or empty text, so nothing is copied then.
+                // Nothing is copied for null or empty text. The text stays on the clipboard after the program ends.
                 if (!String.IsNullOrEmpty(text))
-                    Clipboard.SetText(text);
+                    Clipboard.SetDataObject(text, true);
             }
         }
 
@@ -525,13 +525,13 @@ namespace ColorBug
         {
             if (MouseButtons.Left == e.Button)
             {
-                pnlCamera.Cursor = _cameraCursor;
+                pnlCameraDrag.Cursor = _cameraCursor;
             }
         }
 
         private void pnlCameraDrag_MouseUp(object sender, MouseEventArgs e)
         {
-            pnlCamera.Cursor = Cursors.Default;
+            pnlCameraDrag.Cursor = Cursors.Default;
         }
 
         private void picSnapshot_MouseDown(object sender, MouseEventArgs e)
