@@ -120,10 +120,10 @@ namespace ColorBug
 
                 // Black text on light colors, white text on dark colors.
                 var textColor = (_colorValue.Luminance >= 0.5) ? Color.Black : Color.White;
-                var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
                 var text = GetFormattedColorText();
                 if (!String.IsNullOrEmpty(_colorName))
                     text = text + Environment.NewLine + _colorName;
+                using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
                 using (Brush brush = new SolidBrush(textColor))
                     g.DrawString(text, Font, brush, new RectangleF(2, 2, rect.Width - 4, rect.Height - 4), format);
             }

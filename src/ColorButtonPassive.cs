@@ -93,7 +93,7 @@ namespace ColorBug
                 using (Brush brush = new SolidBrush(HslColor.HslToRgb(_colorValue)))
                     g.FillRectangle(brush, rect);
                 var textColor = (_colorValue.Luminance >= 0.5) ? Color.Black : Color.White;
-                var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
+                using (var format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
                 using (Brush brush = new SolidBrush(textColor))
                     g.DrawString(GetFormattedColorText(), Font, brush, rect, format);
             }

@@ -105,14 +105,14 @@ namespace ColorBug
             // fail.
             if (3 == decStrings.Count)
             {
-                // Runs contain only digits, but a long run can exceed int and make int.Parse throw
-                // OverflowException instead of returning false.
-                int redness = int.Parse(decStrings[0], NumberStyles.Integer);
-                int greenness = int.Parse(decStrings[1], NumberStyles.Integer);
-                int blueness = int.Parse(decStrings[2], NumberStyles.Integer);
-                // Here the range check matters, since values like 300 parse as int and must be
-                // rejected.
-                if (IsInsideRgbRange(redness) && IsInsideRgbRange(greenness) && IsInsideRgbRange(blueness))
+                // Runs contain only digits, but a long run can exceed int; it fails the parse.
+                int redness, greenness, blueness;
+                if (int.TryParse(decStrings[0], NumberStyles.Integer, null, out redness)
+                    && int.TryParse(decStrings[1], NumberStyles.Integer, null, out greenness)
+                    && int.TryParse(decStrings[2], NumberStyles.Integer, null, out blueness)
+                    // Here the range check matters, since values like 300 parse as int and must be
+                    // rejected.
+                    && IsInsideRgbRange(redness) && IsInsideRgbRange(greenness) && IsInsideRgbRange(blueness))
                 {
                     color = Color.FromArgb(redness, greenness, blueness);
                     return true;

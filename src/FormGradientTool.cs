@@ -226,6 +226,7 @@ namespace ColorBug
             {
                 brushText.Dispose();
             }
+            stringFormat.Dispose();
         }
 
         private void pnlGradients_Resize(object sender, EventArgs e)

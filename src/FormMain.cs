@@ -127,7 +127,10 @@ namespace ColorBug
                     image.SetPixel(i, j, newPx);
                 }
             }
+            // The clover shown before is released once the new one is shown.
+            var oldImage = picClover.Image;
             picClover.Image = image;
+            oldImage.Dispose();
         }
 
         public void DisplaySnapshot(Bitmap snapshot, int snapshotZoom)
@@ -137,11 +140,16 @@ namespace ColorBug
             _snapshotZoom = snapshotZoom;
             if (snapshot == null)
             {
+                _zoomedSnapshot = null;
                 picSnapshot.Image = null;
                 return;
             }
+            // The zoomed bitmap shown before is released once the new one is shown.
+            var oldSnapshot = _zoomedSnapshot;
             _zoomedSnapshot = SnapShot.UnsafeZoomSnapshot(snapshot, picSnapshot.ClientSize, _snapshotZoom);
             picSnapshot.Image = _zoomedSnapshot;
+            if (oldSnapshot != null)
+                oldSnapshot.Dispose();
         }
 
         public void DisplayColorFormat(ColorFormat format)
@@ -827,15 +835,21 @@ namespace ColorBug
                             // box, and the right-most 100 pixels.
                             var textRect = new Rectangle(picSnapshot.Width - 100, 133, 100, 13);
                             g.FillRectangle(br, textRect);
-                            var format = new StringFormat();
-                            format.Alignment = StringAlignment.Center;
-                            g.DrawString(colorText, SystemFonts.DefaultFont, SystemBrushes.ControlText, textRect, format);
+                            using (var format = new StringFormat())
+                            {
+                                format.Alignment = StringAlignment.Center;
+                                g.DrawString(colorText, SystemFonts.DefaultFont, SystemBrushes.ControlText, textRect, format);
+                            }
                         }
                     }
                 }
                 catch { }
             }
+            // The marked bitmap shown before is released; the unmarked one is kept.
+            var shownImage = picSnapshot.Image;
             picSnapshot.Image = bm;
+            if (shownImage != null && shownImage != _zoomedSnapshot)
+                shownImage.Dispose();
         }
 
         private void picSnapshot_MouseLeave(object sender, EventArgs e)
@@ -843,7 +857,10 @@ namespace ColorBug
             if (_zoomedSnapshot == null)
                 return;
 
+            var shownImage = picSnapshot.Image;
             picSnapshot.Image = _zoomedSnapshot;
+            if (shownImage != null && shownImage != _zoomedSnapshot)
+                shownImage.Dispose();
         }
 
         private void picSnapshot_MouseWheel(object sender, MouseEventArgs e)

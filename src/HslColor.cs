@@ -157,16 +157,8 @@ namespace ColorBug
         /// </returns>
         public override int GetHashCode()
         {
-            // The hash uses the raw doubles, so two instances equal by RGB can still hash
-            // differently; hash-based lookups may miss them.
-            unchecked
-            {
-                int result = 0;
-                result = (result * 397) + Hue.GetHashCode();
-                result = (result * 397) + Saturation.GetHashCode();
-                result = (result * 397) + Luminance.GetHashCode();
-                return result;
-            }
+            // The hash uses the rounded RGB, as Equals does, so instances equal by RGB hash alike.
+            return HslColor.HslToRgb(this).ToArgb();
         }
         /// <summary>
         /// Creates a Hsl working copy of the specified color.

@@ -262,13 +262,13 @@ namespace ColorBug
         /// <param name="text">The new color name.</param>
         public void OnRenameColor(ColorPalette palette, int index, string text)
         {
-            if (null == palette || palette.ReadOnly)
+            // Out-of-range or negative indexes are ignored, as in OnStoreColor.
+            if (null == palette || palette.ReadOnly || (0 > index) || (index > palette.Count - 1))
                 return;
 
             using (new ViewEventSuppressor(_view))
             {
-                // Cut to 128 characters before file-name-invalid characters are removed. Unlike
-                // the other palette commands, the index here is not range checked.
+                // Cut to 128 characters before file-name-invalid characters are removed.
                 text = SanitizeName(text, 128);
                 var oldColor = palette[index];
                 oldColor.Title = text;

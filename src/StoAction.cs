@@ -248,15 +248,16 @@ namespace ColorBug
             }
             else if ("Title" == propertyName)
             {
-                // A later Title change updates only the "Title" property and not "Text", so
-                // captions set when connected are not refreshed.
+                // As when connected, the caption of buttons and tool strip items follows in Text.
                 SetStringProperty(component, "Title", Title);
+                SetStringProperty(component, "Text", Title);
             }
             else if ("ToolTipText" == propertyName)
             {
-                // The tooltip always carries the shortcut suffix, so changing the tooltip rebuilds
-                // it with the current keys.
-                SetStringProperty(component, "ToolTipText", ToolTipText + CreateShortcutDecoration(ShortcutKeys));
+                // The tooltip carries the shortcut suffix, so changing the tooltip rebuilds it
+                // with the current keys. Menu items are left out, as when connected.
+                if (!(component is ToolStripMenuItem))
+                    SetStringProperty(component, "ToolTipText", ToolTipText + CreateShortcutDecoration(ShortcutKeys));
             }
             else if ("Enabled" == propertyName)
             {
@@ -277,8 +278,9 @@ namespace ColorBug
             else if ("ShortcutKeys" == propertyName)
             {
                 // Changing the shortcut also rebuilds the tooltip, since the suffix shows the
-                // keys. This branch writes ToolTipText on menu items too, unlike the "*" branch.
-                SetStringProperty(component, "ToolTipText", ToolTipText + CreateShortcutDecoration(ShortcutKeys));
+                // keys; menu items show their shortcut themselves, as in the "*" branch.
+                if (!(component is ToolStripMenuItem))
+                    SetStringProperty(component, "ToolTipText", ToolTipText + CreateShortcutDecoration(ShortcutKeys));
                 SetShortcutKeyProperty(component, ShortcutKeys);
             }
         }

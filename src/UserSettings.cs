@@ -100,12 +100,13 @@ namespace ColorBug
                 {
                     if (File.Exists(snapshotFilename))
                     {
-                        // The stream is closed right after the Bitmap is built, which leaves the
-                        // file unlocked for a later Save; FileShare.Read lets other readers open
-                        // it meanwhile.
+                        // A Bitmap read from a stream needs that stream for its whole life, so a
+                        // copy is kept and the stream is closed, which leaves the file unlocked
+                        // for a later Save; FileShare.Read lets other readers open it meanwhile.
                         using (Stream imageStream = new FileStream(snapshotFilename, FileMode.Open, FileAccess.Read, FileShare.Read))
+                        using (Bitmap image = new Bitmap(imageStream))
                         {
-                            settings.Snapshot = new Bitmap(imageStream);
+                            settings.Snapshot = new Bitmap(image);
                         }
                     }
                     else

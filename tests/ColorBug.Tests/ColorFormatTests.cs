@@ -58,6 +58,9 @@ namespace ColorBug.Tests
                 Assert.Equal("Select color format", app.Item("btnColorFormats").ToolTipText);
                 Assert.Equal("Color palette", app.Item("btnPalette").Text);
                 Assert.Equal("HSL", app.Find<TabPage>("tabHsl").Text);
+                // A title set after connecting reaches the caption.
+                ((StoAction)app.Field("actRenameColor")).Title = "Rename";
+                Assert.Equal("Rename", ((ToolStripMenuItem)app.Field("btnRenameColor")).Text);
                 Assert.Equal("60", app.Find<NumericUpDown>("numHue").Text);
 
                 app.Item("btnShowGradientWizard").PerformClick();

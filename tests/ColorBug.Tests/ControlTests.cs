@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -23,6 +24,10 @@ namespace ColorBug.Tests
                 Assert.Equal(120, app.Find<ColorSlider>("colorSliderHue").GetValue().Hue, 3);
                 Assert.Equal(255, app.Find<NumericUpDown>("numGreen").Value);
                 Assert.Equal(255, App.Rgb(app.Find<ColorSlider>("colorSliderGreen").GetValue()).G);
+
+                // A colour equal by RGB is found in a hash set, too.
+                var colors = new HashSet<HslColor> { app.Model.WorkColors[WorkColorIndex.Background] };
+                Assert.Contains(new HslColor(120.05, 1, 0.5), colors);
             }
         }
 
@@ -97,6 +102,12 @@ namespace ColorBug.Tests
                 Clipboard.SetText("rgb(1, 2, 3)");
                 app.Item("btnPaste").PerformClick();
                 App.AssertRgb(16, 32, 48, app.ActiveColor);
+
+                // A number too long for an int is text that can't be read.
+                app.Presenter.OnColorFormatChanged(app.Model.ColorFormats[2]);
+                Clipboard.SetText("rgb(12345678901, 2, 3)");
+                app.Item("btnPaste").PerformClick();
+                App.AssertRgb(16, 32, 48, app.ActiveColor);
             }
         }
 
@@ -116,6 +127,7 @@ namespace ColorBug.Tests
 
                 app.Presenter.OnRenameColor(palette, 1, "Aqua-ish");
                 Assert.Equal("Aqua-ish", list.Items[1].Text);
+                app.Presenter.OnRenameColor(palette, -1, "No color selected");
                 app.Presenter.OnMoveColor(palette, 1, 0);
                 Assert.Equal(new[] { "Aqua-ish", "PaleYellow" }, new[] { list.Items[0].Text, list.Items[1].Text });
 
