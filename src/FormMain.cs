@@ -494,7 +494,8 @@ namespace ColorBug
             if (colorButton != null)
             {
                 var text = colorButton.GetFormattedColorText();
-                // Nothing is copied for null or empty text. The text stays on the clipboard after the program ends.
+                // Nothing is copied for null or empty text. The text stays on the clipboard after the
+                // program ends.
                 if (!String.IsNullOrEmpty(text))
                     Clipboard.SetDataObject(text, true);
             }
