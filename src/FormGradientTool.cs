@@ -36,9 +36,9 @@ namespace ColorBug
         /// Stores the action that FormGradientTool_FormClosing runs to hide the form. It must be
         /// registered before the user can close the window.
         /// </summary>
-        public void RegisterMainForm(StoAction actionSowGradientTool)
+        public void RegisterMainForm(StoAction actionShowGradientTool)
         {
-            _actionShowGradientTool = actionSowGradientTool;
+            _actionShowGradientTool = actionShowGradientTool;
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace ColorBug
         {
             // The slider range 0..40 maps to a strength of 0.0..4.0 in steps of 0.1. The designer
             // value 20 gives 2.0, which matches the field default and the initial label text.
-            this._gradientStrongness = (double)trackGradientStrongness.Value / 10.0;
+            this._gradientStrongness = trackGradientStrongness.Value / 10.0;
             this.RefreshGradient();
         }
 
@@ -105,18 +105,18 @@ namespace ColorBug
 
             double lightInc =  6.0;
             double darkInc = -6.0;
-            double incSat =  -3.0;
-            double incSat2 = 3.0;
+            double lightIncSat = -3.0;
+            double darkIncSat  =  3.0;
             lightInc *= this._gradientStrongness;
             darkInc  *= this._gradientStrongness;
-            incSat   *= this._gradientStrongness;
-            incSat2  *= this._gradientStrongness;
+            lightIncSat *= this._gradientStrongness;
+            darkIncSat  *= this._gradientStrongness;
             lightInc /= 100.0;
             darkInc  /= 100.0;
-            incSat   /= 100.0;
-            incSat2  /= 100.0;
-            colorLight = new HslColor(color.Hue, color.Saturation + incSat, color.Luminance + lightInc);
-            colorDark  = new HslColor(color.Hue, color.Saturation + incSat2, color.Luminance + darkInc);
+            lightIncSat /= 100.0;
+            darkIncSat  /= 100.0;
+            colorLight = new HslColor(color.Hue, color.Saturation + lightIncSat, color.Luminance + lightInc);
+            colorDark  = new HslColor(color.Hue, color.Saturation + darkIncSat, color.Luminance + darkInc);
         }
 
         // The text color should contrast with the main color, so a wild text color
