@@ -94,7 +94,7 @@ namespace ColorBug
         /// Takes the color from a text in the current format; a text that can't be read changes
         /// nothing.
         /// </summary>
-        public void SetFormattedColortext(string text)
+        public void SetFormattedColorText(string text)
         {
             Color rgbColor;
             if (_colorFmt != null && _colorFmt.Parser(text, out rgbColor))

@@ -158,7 +158,7 @@ namespace ColorBug
             {
                 // This is a reference comparison. The format must be the same instance that was
                 // stored in the Tag in AddColorFormats.
-                mnuItem.Checked = (mnuItem.Tag == (object)format);
+                mnuItem.Checked = (mnuItem.Tag == format);
             }
             colorButtonBackground.ColorFmt = format;
             colorButtonForeground.ColorFmt = format;
@@ -417,7 +417,7 @@ namespace ColorBug
                 // The button handlers are detached and closing events are ignored before Close.
                 // The field is cleared before the background button becomes active, so
                 // EnumerateAllColorButtons no longer yields the closed form's button.
-                DeconnectButtonEvents(_formGradientTool.colorButtonGradient);
+                DisconnectButtonEvents(_formGradientTool.colorButtonGradient);
                 _presenter.UnregisterGradientToolView(_formGradientTool);
                 _formGradientTool.IgnoreClosingEvents();
                 _formGradientTool.Close();
@@ -427,7 +427,7 @@ namespace ColorBug
             }
         }
 
-        private void ActionShowShowColorStepTool(object sender, EventArgs e)
+        private void ActionShowColorStepTool(object sender, EventArgs e)
         {
             if (SuppressEvents)
                 return;
@@ -449,8 +449,8 @@ namespace ColorBug
             }
             else
             {
-                DeconnectButtonEvents(_formColorStepTool.colorButtonFirstStep);
-                DeconnectButtonEvents(_formColorStepTool.colorButtonLastStep);
+                DisconnectButtonEvents(_formColorStepTool.colorButtonFirstStep);
+                DisconnectButtonEvents(_formColorStepTool.colorButtonLastStep);
                 _presenter.UnregisterColorStepToolView(_formColorStepTool);
                 _formColorStepTool.IgnoreClosingEvents();
                 _formColorStepTool.Close();
@@ -511,7 +511,7 @@ namespace ColorBug
                 {
                     var colorButton = GetColorButtonFromColorIndex(_workColorIndex);
                     if (colorButton != null)
-                        colorButton.SetFormattedColortext(text);
+                        colorButton.SetFormattedColorText(text);
                 }
             }
         }
@@ -869,9 +869,9 @@ namespace ColorBug
             // The pointer's screen position is mapped into the snapshot box, since the location of
             // the event is not in form coordinates on every platform. Wheel turns outside the box
             // are ignored.
-            var mousePosOnScreen = picSnapshot.PointToClient(MousePosition);
+            var mousePosInSnapshot = picSnapshot.PointToClient(MousePosition);
 
-            if (!picSnapshot.ClientRectangle.Contains(mousePosOnScreen))
+            if (!picSnapshot.ClientRectangle.Contains(mousePosInSnapshot))
                 return;
 
             // A positive delta requests zoom minus one and a negative delta requests zoom plus
@@ -1278,7 +1278,7 @@ namespace ColorBug
 
             actShowColorStepTool.ToolTipText = _presenter.Language.LoadStr(3501, "Show color step tool");
             actShowColorStepTool.Image = btnShowColorSteps.Image;
-            actShowColorStepTool.Execute += ActionShowShowColorStepTool;
+            actShowColorStepTool.Execute += ActionShowColorStepTool;
             actShowColorStepTool.ShortcutKeys = Keys.P | Keys.Control;
             actShowColorStepTool.ConnectTo(btnShowColorSteps);
             actions.Add(actShowColorStepTool);
@@ -1353,7 +1353,7 @@ namespace ColorBug
             button.Enter += colorButton_Enter;
         }
 
-        private void DeconnectButtonEvents(ColorButton button)
+        private void DisconnectButtonEvents(ColorButton button)
         {
             button.ColorChanged -= colorButton_ColorChanged;
             button.Enter -= colorButton_Enter;
