@@ -42,14 +42,14 @@ namespace ColorBug
             // change.
             if (indexFrom == indexTo)
                 return;
-            ColorPaletteItem newItem = this[indexFrom];
+            ColorPaletteItem movedItem = this[indexFrom];
             RemoveAt(indexFrom);
             // Removing the item shifts every later element one place left, so a forward target is
             // lowered by one. For a list of 5, moving 1 to 4 inserts at 3, leaving the item just
             // before the element that was at 4.
             if (indexFrom < indexTo)
                 indexTo--;
-            Insert(indexTo, newItem);
+            Insert(indexTo, movedItem);
         }
 
         /// <summary>

@@ -191,21 +191,21 @@ namespace ColorBug
                 palette = new ColorPalette("Imported", false);
                 for(int index = GIMP_HEADER_LINES; index < lineList.Count; index++)
                 {
-                    string text1 = lineList[index];
+                    string line = lineList[index];
                     // Any line starting with "Name" counts, so a colour titled e.g. "Nameless" at
                     // line start would be taken as the palette name.
-                    if (text1.StartsWith(GIMP_NAME, StringComparison.OrdinalIgnoreCase))
+                    if (line.StartsWith(GIMP_NAME, StringComparison.OrdinalIgnoreCase))
                     {
                         // Skips the four letters of "Name" plus the colon; with "Name: Warm" this
                         // leaves "Warm" after TrimStart.
                         const int NAME_OFFSET = 5;
-                        palette.Title = text1.Substring(NAME_OFFSET).TrimStart();
+                        palette.Title = line.Substring(NAME_OFFSET).TrimStart();
                     }
                     else
                     {
                         // Lines that fail to parse, such as a "Columns:" line, are skipped
                         // silently rather than failing the import.
-                        ColorPaletteItem item = ParseColorLine(text1);
+                        ColorPaletteItem item = ParseColorLine(line);
                         if (null != item)
                         {
                             palette.Add(item);

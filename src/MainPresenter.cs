@@ -128,7 +128,7 @@ namespace ColorBug
         /// <returns>Returns the name made unique by adding a counter at the end</returns>
         public string FindUnusedPaletteName()
         {
-            var uniqueName = null as string;
+            string uniqueName = null;
             // The counter starts at 1 and only stops at a free name, compared ignoring case under
             // the current culture.
             var nameFormat = Language.LoadStr(1300, "User palette {0}");
@@ -207,11 +207,11 @@ namespace ColorBug
 
             using (new ViewEventSuppressor(_view))
             {
-                var oldColor = palette[index];
+                var paletteItem = palette[index];
 
-                oldColor.RgbColor = color;
+                paletteItem.RgbColor = color;
                 // Storing a color also resets that entry's name to the default "Color n".
-                oldColor.Title = GetDefaultColorTitle(index);
+                paletteItem.Title = GetDefaultColorTitle(index);
                 _view.RefreshActiveColorPalette();
             }
         }
@@ -270,8 +270,8 @@ namespace ColorBug
             {
                 // Cut to 128 characters before file-name-invalid characters are removed.
                 text = SanitizeName(text, 128);
-                var oldColor = palette[index];
-                oldColor.Title = text;
+                var paletteItem = palette[index];
+                paletteItem.Title = text;
                 _view.RefreshActiveColorPalette();
             }
         }
@@ -378,9 +378,9 @@ namespace ColorBug
                 var index = _model.ColorPalettes.IndexOf(palette);
                 // The selection moves to the palette before the deleted one, or to the first. This
                 // relies on at least one palette staying, such as the built-in read-only ones.
-                var index2 = Math.Max(0, index - 1);
+                var selectedIndex = Math.Max(0, index - 1);
                 _model.ColorPalettes.Remove(palette);
-                _view.DisplayColorPalettes(_model.ColorPalettes, _model.ColorPalettes[index2]);
+                _view.DisplayColorPalettes(_model.ColorPalettes, _model.ColorPalettes[selectedIndex]);
             }
         }
 
