@@ -46,12 +46,10 @@ namespace ColorBug
             {
                 // Positions run from 0 to 1, so the first and last points are both at red (0° and
                 // 360°).
-                double hue = positions[i] * 360.0; // 360° full circle for hue
                 // One HslColor is reused. HslToRgb returns a Color, which is a value type, so
                 // earlier entries are not affected.
-                hsl.Hue = hue;
-                Color c = HslColor.HslToRgb(hsl);
-                colors[i] = c;
+                hsl.Hue = positions[i] * 360.0; // 360° full circle for hue
+                colors[i] = HslColor.HslToRgb(hsl);
             }
 
             return colors;
@@ -64,10 +62,8 @@ namespace ColorBug
             HslColor hsl = new HslColor(hue, 0.0, luminance);
             for (int i = 0; i < pointCount; i++)
             {
-                double saturation = positions[i];
-                hsl.Saturation = saturation;
-                Color c = HslColor.HslToRgb(hsl);
-                colors[i] = c;
+                hsl.Saturation = positions[i];
+                colors[i] = HslColor.HslToRgb(hsl);
             }
 
             return colors;
@@ -80,10 +76,8 @@ namespace ColorBug
             HslColor hsl = new HslColor(hue, saturation, 0.0);
             for (int i = 0; i < pointCount; i++)
             {
-                double luminance = positions[i];
-                hsl.Luminance = luminance;
-                Color c = HslColor.HslToRgb(hsl);
-                colors[i] = c;
+                hsl.Luminance = positions[i];
+                colors[i] = HslColor.HslToRgb(hsl);
             }
 
             return colors;
@@ -102,8 +96,7 @@ namespace ColorBug
             {
                 // Multiplying by 1.0 forces floating division. The last point is exactly 1.0, as
                 // ColorBlend expects.
-                double pos = i * 1.0 / (pointCount - 1);
-                positions[i] = (float)pos;
+                positions[i] = (float)(i * 1.0 / (pointCount - 1));
             }
 
             return positions;
