@@ -65,8 +65,7 @@ namespace ColorBug
         {
             List<string> hexStrings = ExtractHexStrings(text);
             // Unlike the RGB parser, several runs are allowed and only the last one is used, so a
-            // prefix such as "0x" is skipped: "0x00ff8000" gives runs "0" and "x"-split
-            // "00ff8000".
+            // prefix such as "0x" is skipped: "0x00ff8000" gives the runs "0" and "00ff8000".
             if (hexStrings.Count >= 1)
             {
                 int lastHexStringIndex = hexStrings.Count - 1;
